@@ -54,7 +54,7 @@ namespace UVCollectParameters
                 this.m_BaselineRequested = source.m_BaselineRequested;
                 this.m_BaselinePt1 = source.m_BaselinePt1;
                 this.m_BaselinePt2 = source.m_BaselinePt2;
-                this.m_DataFormat = source.m_DataFormat;
+                this.m_DataFormat.Set(source.m_DataFormat.Get());
                 this.m_PathlengthMode = source.m_PathlengthMode;
                 this.m_DiffThresholdLocation = source.m_DiffThresholdLocation;
                 this.m_DiffThreshold = source.m_DiffThreshold;
@@ -300,8 +300,7 @@ namespace UVCollectParameters
                                                        AxisTypes.ENERJ};
 
         /// <summary>
-        /// Public field that Assign copies by reference, so an assigned copy shares the same
-        /// Discrete object as its source.
+        /// Public field; Assign copies its value, so each instance keeps its own Discrete object.
         /// </summary>
         public Discrete m_DataFormat = new Discrete(typeof(AxisTypes), m_AllowedTypes, AxisTypes.Absorbance);
 

@@ -239,8 +239,8 @@ namespace UVCollectParameters
 
         public override XmlElement SaveObject(XmlDocument xmlDocument)
         {
-            // We want to preset the report strings, but we don't keep this property. Do a method call.
-            createSummary();
+            // Preset the report strings, so the saved summary is that of the moment.
+            m_Summary = createSummary();
             return base.SaveObject(xmlDocument);
 
         }

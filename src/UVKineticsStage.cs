@@ -14,10 +14,6 @@ namespace UVCollectParameters
 		public UVKineticsStage()
 		{ }
 
-		/// <summary>
-		/// Assign copies no properties, so a copy or Clone starts with all timing values at their
-		/// defaults.
-		/// </summary>
 		public UVKineticsStage(UVKineticsStage source)
         {
 			this.Assign(source);
@@ -25,6 +21,12 @@ namespace UVCollectParameters
 
 		public void Assign(UVKineticsStage source)
 		{ 
+			this.InitialDelay = source.InitialDelay;
+			this.IntervalTime = source.IntervalTime;
+			this.Duration = source.Duration;
+			this.NumberOfIntervals = source.NumberOfIntervals;
+			this.MeasurementNumber = source.MeasurementNumber;
+			this.Paused = source.Paused;
 		}
 
 		public object Clone()
@@ -40,10 +42,6 @@ namespace UVCollectParameters
 
 		#region Attribute access methods
 
-		/// <summary>
-		/// All stage settings are serialized through ParamAttribute but are not carried over by
-		/// Clone.
-		/// </summary>
 		[ParamAttribute]
 		public float InitialDelay { get; set; }
 

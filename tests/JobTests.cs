@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using CommandInterfaces;
 using DataVectorInterfaces;
+using RobsonDefines;
 using Xunit;
 
 namespace UVCollectParameters.Tests
@@ -37,6 +41,81 @@ namespace UVCollectParameters.Tests
 				Assert.False(command.Run(RunModes.Normal, null));
 				Assert.IsType(command.GetType(), command.CreateNewObject());
 			}
+		}
+	}
+
+	public class CollectSettingsTests
+	{
+		[Fact]
+		public void CloneCarriesTheSettingsAndItsFormatChangesAlone()
+		{
+			UVCollect source = new UVCollect { Scans = 4, CollectBlank = false, DataFormat = AxisTypes.Transmittance };
+			UVCollect clone = (UVCollect)source.Clone();
+			clone.DataFormat = AxisTypes.Reflectance;
+
+			Assert.Equal(4, clone.Scans);
+			Assert.True(clone.CollectBlank);
+			Assert.Equal(AxisTypes.Reflectance, clone.DataFormat);
+			Assert.Equal(AxisTypes.Transmittance, source.DataFormat);
+		}
+
+		[Fact]
+		public void FormatOutsideTheAllowedTypesLeavesTheFormat()
+		{
+			UVCollect collect = new UVCollect { DataFormat = AxisTypes.Time };
+			collect.DataFormat = (AxisTypes)99;
+
+			Assert.Equal(AxisTypes.Time, collect.DataFormat);
+		}
+
+		[Fact]
+		public void CopiedBlanksAreClonesOfTheSource()
+		{
+			UVCollect source = new UVCollect { LastBlankTime = new DateTime(2026, 1, 2) };
+			source.BlankDataVectors.Add(1, new DataVector(new double[] { 0.1 }));
+			source.AltBlankData.Add(1, new UVSampleTemp(20));
+			UVCollect copy = new UVCollect(source);
+			copy.CopyBlanks(source);
+
+			Assert.NotSame(source.BlankDataVectors[1], copy.BlankDataVectors[1]);
+			Assert.NotSame(source.AltBlankData[1], copy.AltBlankData[1]);
+			Assert.Equal(20, ((UVSampleTemp)copy.AltBlankData[1]).Temperature);
+			Assert.Equal(source.LastBlankTime, copy.LastBlankTime);
+		}
+	}
+
+	public class CollectStatusTests
+	{
+		[Fact]
+		public void SummaryPrintsThePathlengthWithTheDigitsItNeeds()
+		{
+			UVCollectStatus status = new UVCollectStatus { Username = "Ana" };
+			foreach ((double pathlength, string text) in new[] { (2.0, "2"), (1.5, "1.5"), (0.25, "0.25") })
+			{
+				status.EffectivePathlength = pathlength;
+				Assert.Equal("User name:\tAna" + Environment.NewLine + "Pathlength:\t" + text + " mm" + Environment.NewLine, status.Summary);
+			}
+		}
+
+		[Fact]
+		public void SaveObjectWritesTheSummaryOfTheMoment()
+		{
+			UVCollectStatus status = new UVCollectStatus { Username = "Ana", EffectivePathlength = 1.5 };
+			XmlElement saved = status.SaveObject(new XmlDocument());
+
+			Assert.Equal("Ana", saved["Username"].InnerText);
+			Assert.Contains("Pathlength:\t1.5 mm", saved["m_Summary"].InnerText);
+		}
+
+		[Fact]
+		public void CloneHasItsOwnCalibrationPeaks()
+		{
+			UVCollectStatus status = new UVCollectStatus { MeasuredCalibrationPeaks = new Dictionary<string, double> { { "656", 656.1 } } };
+			UVCollectStatus clone = (UVCollectStatus)status.Clone();
+			clone.MeasuredCalibrationPeaks["486"] = 486.1;
+
+			Assert.Equal(656.1, clone.MeasuredCalibrationPeaks["656"]);
+			Assert.Single(status.MeasuredCalibrationPeaks);
 		}
 	}
 
@@ -83,6 +162,35 @@ namespace UVCollectParameters.Tests
 			Assert.Equal(1, new MultiSampleItem(1, 0, 0, MultiSampleItem.ItemType.Blank, "").ReplicateCount);
 			Assert.Equal(1, info.Replicate);
 			Assert.Same(vector, info.DataVector);
+		}
+	}
+
+	public class KineticsTests
+	{
+		[Fact]
+		public void StageCloneKeepsTheTimingSettings()
+		{
+			UVKineticsStage stage = new UVKineticsStage { InitialDelay = 1.5f, IntervalTime = 2, Duration = 60, NumberOfIntervals = 30, MeasurementNumber = 3, Paused = true };
+			UVKineticsStage clone = (UVKineticsStage)stage.Clone();
+
+			Assert.Equal((1.5f, 2f, 60f, 30, 3, true),
+				(clone.InitialDelay, clone.IntervalTime, clone.Duration, clone.NumberOfIntervals, clone.MeasurementNumber, clone.Paused));
+		}
+
+		[Fact]
+		public void EventCloneCarriesTheProgressAndTheSameSample()
+		{
+			UVKineticsProgressEvent progress = new UVKineticsProgressEvent
+			{
+				StageStartTime = new DateTime(2026, 3, 4, 5, 6, 7),
+				Index = 7,
+				HeaterTemperature = 37.5,
+				Sample = new DataVector(new double[] { 0.2 })
+			};
+			UVKineticsProgressEvent clone = (UVKineticsProgressEvent)progress.Clone();
+
+			Assert.Equal((progress.StageStartTime, 7, 37.5), (clone.StageStartTime, clone.Index, clone.HeaterTemperature));
+			Assert.Same(progress.Sample, clone.Sample);
 		}
 	}
 }
