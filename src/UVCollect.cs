@@ -50,6 +50,7 @@ namespace UVCollectParameters
             if (source != null)
             {
                 this.m_CollectMode = source.m_CollectMode;
+                this.m_Datamode = source.m_Datamode;
                 this.m_Scans = source.m_Scans;
                 this.m_BaselineRequested = source.m_BaselineRequested;
                 this.m_BaselinePt1 = source.m_BaselinePt1;

@@ -218,7 +218,7 @@ namespace UVCollectParameters
             {
                 // Example: 1.5 gives frac*100 = 50, so 1 digit and "1.5"; 0.25 gives 25, so 2
                 // digits and "0.25"; 2.0 gives "2".
-                if (((int)(frac * 100)) % 10 == 0)
+                if (((int)Math.Round(frac * 100)) % 10 == 0)
                 {
                     digits = 1;
                 }

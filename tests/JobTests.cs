@@ -49,11 +49,12 @@ namespace UVCollectParameters.Tests
 		[Fact]
 		public void CloneCarriesTheSettingsAndItsFormatChangesAlone()
 		{
-			UVCollect source = new UVCollect { Scans = 4, CollectBlank = false, DataFormat = AxisTypes.Transmittance };
+			UVCollect source = new UVCollect { Scans = 4, DataMode = DataMode.SecondDeriv, CollectBlank = false, DataFormat = AxisTypes.Transmittance };
 			UVCollect clone = (UVCollect)source.Clone();
 			clone.DataFormat = AxisTypes.Reflectance;
 
 			Assert.Equal(4, clone.Scans);
+			Assert.Equal(DataMode.SecondDeriv, clone.DataMode);
 			Assert.True(clone.CollectBlank);
 			Assert.Equal(AxisTypes.Reflectance, clone.DataFormat);
 			Assert.Equal(AxisTypes.Transmittance, source.DataFormat);
