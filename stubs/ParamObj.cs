@@ -79,22 +79,19 @@ namespace ParamObj
 	{
 		#region Attributes
 
-		private int m_ChangeDepth;
-
 		public bool HasChanged { get; set; }
 
 		#endregion
 
 		#region Change and creation
 
+		// The host's change bracket; nothing in this stand-in listens for changes.
 		public void StartChange()
 		{
-			m_ChangeDepth++;
 		}
 
 		public void EndChange()
 		{
-			m_ChangeDepth--;
 		}
 
 		public virtual object CreateNewObject()
