@@ -53,7 +53,6 @@ namespace UVCollectParameters
 		/// </summary>
 		public object Clone()
 		{
-			UVRawData source = new UVRawData();
 			return this;
 		}
 

@@ -23,7 +23,6 @@ namespace UVCollectParameters
 		/// </summary>
 		public object Clone()
 		{
-			UVReprocess source = new UVReprocess();
 			return this;
 		}
 
