@@ -125,7 +125,7 @@ namespace UVCollectParameters
             set
             {
                 StartChange();
-                m_Datamode = (DataMode)value;
+                m_Datamode = value;
                 HasChanged = true;
                 EndChange();
             }
